@@ -1,0 +1,7 @@
+namespace ralmeTo.Cryptogram
+{
+    public enum CipherTypes
+    {
+        cipherDES, cipherTripleDES, cipherRC2, cipherRijndael
+    }
+}
