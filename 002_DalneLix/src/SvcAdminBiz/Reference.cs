@@ -1245,4 +1245,378 @@ namespace DalneLix.SvcAdminBiz {
             this.Body = Body;
         }
     }
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class CorpResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string CorpResult;
+        
+        public CorpResponseBody() {
+        }
+        
+        public CorpResponseBody(string CorpResult) {
+            this.CorpResult = CorpResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class CorpForWebRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CorpForWeb", Namespace="http://tempuri.org/", Order=0)]
+        public DalneLix.SvcAdminBiz.CorpForWebRequestBody Body;
+        
+        public CorpForWebRequest() {
+        }
+        
+        public CorpForWebRequest(DalneLix.SvcAdminBiz.CorpForWebRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class CorpForWebRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public DalneLix.SvcAdminBiz.AdminEntity ent;
+        
+        public CorpForWebRequestBody() {
+        }
+        
+        public CorpForWebRequestBody(DalneLix.SvcAdminBiz.AdminEntity ent) {
+            this.ent = ent;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class CorpForWebResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CorpForWebResponse", Namespace="http://tempuri.org/", Order=0)]
+        public DalneLix.SvcAdminBiz.CorpForWebResponseBody Body;
+        
+        public CorpForWebResponse() {
+        }
+        
+        public CorpForWebResponse(DalneLix.SvcAdminBiz.CorpForWebResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class CorpForWebResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string CorpForWebResult;
+        
+        public CorpForWebResponseBody() {
+        }
+        
+        public CorpForWebResponseBody(string CorpForWebResult) {
+            this.CorpForWebResult = CorpForWebResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class Corp_UpdateVersionRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="Corp_UpdateVersion", Namespace="http://tempuri.org/", Order=0)]
+        public DalneLix.SvcAdminBiz.Corp_UpdateVersionRequestBody Body;
+        
+        public Corp_UpdateVersionRequest() {
+        }
+        
+        public Corp_UpdateVersionRequest(DalneLix.SvcAdminBiz.Corp_UpdateVersionRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class Corp_UpdateVersionRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public DalneLix.SvcAdminBiz.AdminEntity ent;
+        
+        public Corp_UpdateVersionRequestBody() {
+        }
+        
+        public Corp_UpdateVersionRequestBody(DalneLix.SvcAdminBiz.AdminEntity ent) {
+            this.ent = ent;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class Corp_UpdateVersionResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="Corp_UpdateVersionResponse", Namespace="http://tempuri.org/", Order=0)]
+        public DalneLix.SvcAdminBiz.Corp_UpdateVersionResponseBody Body;
+        
+        public Corp_UpdateVersionResponse() {
+        }
+        
+        public Corp_UpdateVersionResponse(DalneLix.SvcAdminBiz.Corp_UpdateVersionResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class Corp_UpdateVersionResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string Corp_UpdateVersionResult;
+        
+        public Corp_UpdateVersionResponseBody() {
+        }
+        
+        public Corp_UpdateVersionResponseBody(string Corp_UpdateVersionResult) {
+            this.Corp_UpdateVersionResult = Corp_UpdateVersionResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class AdminLoginRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="AdminLogin", Namespace="http://tempuri.org/", Order=0)]
+        public DalneLix.SvcAdminBiz.AdminLoginRequestBody Body;
+        
+        public AdminLoginRequest() {
+        }
+        
+        public AdminLoginRequest(DalneLix.SvcAdminBiz.AdminLoginRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class AdminLoginRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public DalneLix.SvcAdminBiz.AdminEntity ent;
+        
+        public AdminLoginRequestBody() {
+        }
+        
+        public AdminLoginRequestBody(DalneLix.SvcAdminBiz.AdminEntity ent) {
+            this.ent = ent;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class AdminLoginResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="AdminLoginResponse", Namespace="http://tempuri.org/", Order=0)]
+        public DalneLix.SvcAdminBiz.AdminLoginResponseBody Body;
+        
+        public AdminLoginResponse() {
+        }
+        
+        public AdminLoginResponse(DalneLix.SvcAdminBiz.AdminLoginResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class AdminLoginResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string AdminLoginResult;
+        
+        public AdminLoginResponseBody() {
+        }
+        
+        public AdminLoginResponseBody(string AdminLoginResult) {
+            this.AdminLoginResult = AdminLoginResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class Menu_ListRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="Menu_List", Namespace="http://tempuri.org/", Order=0)]
+        public DalneLix.SvcAdminBiz.Menu_ListRequestBody Body;
+        
+        public Menu_ListRequest() {
+        }
+        
+        public Menu_ListRequest(DalneLix.SvcAdminBiz.Menu_ListRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class Menu_ListRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public DalneLix.SvcAdminBiz.AdminEntity ent;
+        
+        public Menu_ListRequestBody() {
+        }
+        
+        public Menu_ListRequestBody(DalneLix.SvcAdminBiz.AdminEntity ent) {
+            this.ent = ent;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class Menu_ListResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="Menu_ListResponse", Namespace="http://tempuri.org/", Order=0)]
+        public DalneLix.SvcAdminBiz.Menu_ListResponseBody Body;
+        
+        public Menu_ListResponse() {
+        }
+        
+        public Menu_ListResponse(DalneLix.SvcAdminBiz.Menu_ListResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class Menu_ListResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string Menu_ListResult;
+        
+        public Menu_ListResponseBody() {
+        }
+        
+        public Menu_ListResponseBody(string Menu_ListResult) {
+            this.Menu_ListResult = Menu_ListResult;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface SvcAdminBizSoapChannel : DalneLix.SvcAdminBiz.SvcAdminBizSoap, System.ServiceModel.IClientChannel {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class SvcAdminBizSoapClient : System.ServiceModel.ClientBase<DalneLix.SvcAdminBiz.SvcAdminBizSoap>, DalneLix.SvcAdminBiz.SvcAdminBizSoap {
+        
+        public SvcAdminBizSoapClient() {
+        }
+        
+        public SvcAdminBizSoapClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public SvcAdminBizSoapClient(string endpointConfigurationName, string remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public SvcAdminBizSoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public SvcAdminBizSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        DalneLix.SvcAdminBiz.CorpResponse DalneLix.SvcAdminBiz.SvcAdminBizSoap.Corp(DalneLix.SvcAdminBiz.CorpRequest request) {
+            return base.Channel.Corp(request);
+        }
+        
+        public string Corp(DalneLix.SvcAdminBiz.AdminEntity ent) {
+            DalneLix.SvcAdminBiz.CorpRequest inValue = new DalneLix.SvcAdminBiz.CorpRequest();
+            inValue.Body = new DalneLix.SvcAdminBiz.CorpRequestBody();
+            inValue.Body.ent = ent;
+            DalneLix.SvcAdminBiz.CorpResponse retVal = ((DalneLix.SvcAdminBiz.SvcAdminBizSoap)(this)).Corp(inValue);
+            return retVal.Body.CorpResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<DalneLix.SvcAdminBiz.CorpResponse> DalneLix.SvcAdminBiz.SvcAdminBizSoap.CorpAsync(DalneLix.SvcAdminBiz.CorpRequest request) {
+            return base.Channel.CorpAsync(request);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        DalneLix.SvcAdminBiz.CorpForWebResponse DalneLix.SvcAdminBiz.SvcAdminBizSoap.CorpForWeb(DalneLix.SvcAdminBiz.CorpForWebRequest request) {
+            return base.Channel.CorpForWeb(request);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<DalneLix.SvcAdminBiz.CorpForWebResponse> DalneLix.SvcAdminBiz.SvcAdminBizSoap.CorpForWebAsync(DalneLix.SvcAdminBiz.CorpForWebRequest request) {
+            return base.Channel.CorpForWebAsync(request);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        DalneLix.SvcAdminBiz.Corp_UpdateVersionResponse DalneLix.SvcAdminBiz.SvcAdminBizSoap.Corp_UpdateVersion(DalneLix.SvcAdminBiz.Corp_UpdateVersionRequest request) {
+            return base.Channel.Corp_UpdateVersion(request);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<DalneLix.SvcAdminBiz.Corp_UpdateVersionResponse> DalneLix.SvcAdminBiz.SvcAdminBizSoap.Corp_UpdateVersionAsync(DalneLix.SvcAdminBiz.Corp_UpdateVersionRequest request) {
+            return base.Channel.Corp_UpdateVersionAsync(request);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        DalneLix.SvcAdminBiz.AdminLoginResponse DalneLix.SvcAdminBiz.SvcAdminBizSoap.AdminLogin(DalneLix.SvcAdminBiz.AdminLoginRequest request) {
+            return base.Channel.AdminLogin(request);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<DalneLix.SvcAdminBiz.AdminLoginResponse> DalneLix.SvcAdminBiz.SvcAdminBizSoap.AdminLoginAsync(DalneLix.SvcAdminBiz.AdminLoginRequest request) {
+            return base.Channel.AdminLoginAsync(request);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        DalneLix.SvcAdminBiz.Menu_ListResponse DalneLix.SvcAdminBiz.SvcAdminBizSoap.Menu_List(DalneLix.SvcAdminBiz.Menu_ListRequest request) {
+            return base.Channel.Menu_List(request);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<DalneLix.SvcAdminBiz.Menu_ListResponse> DalneLix.SvcAdminBiz.SvcAdminBizSoap.Menu_ListAsync(DalneLix.SvcAdminBiz.Menu_ListRequest request) {
+            return base.Channel.Menu_ListAsync(request);
+        }
+    }
 }
