@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
@@ -12,9 +13,9 @@ namespace IxroTix
     public class NatTypeCheck
     {
         /// <summary>
-        /// STUN 서버 목록
+        /// STUN 서버 목록 (appSettings "StunServers" : 쉼표로 구분)
         /// </summary>
-        static readonly string[] STUN_SERVERS = new string[]
+        static readonly string[] STUN_SERVERS = (ConfigurationSettings.AppSettings["StunServers"] != null) ? ConfigurationSettings.AppSettings["StunServers"].Split(',') : new string[]
         {
             "stun.l.google.com",
             "stun1.l.google.com"

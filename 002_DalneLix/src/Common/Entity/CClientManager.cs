@@ -376,7 +376,7 @@ namespace DalneLix.Common.Entity
                     try
                     {
                         Thread.Sleep(svrPingInterval);
-                        SendCommand(c, svrEP);
+                        SendCommand(c, targetEP);
 
                     }
                     catch (Exception ex)
