@@ -69,7 +69,7 @@ namespace MessengerCommon
                 this.strPosNo = c.PosNo;
                 this.strKey = c.key;
                 this.strIsLogin = c.IsLogin;
-                this.strMsg = c.msg;
+                this.strMsg = c.strMsg;
             }catch(Exception e1)
             {
                 this.strProc = CCommand.ERROR;

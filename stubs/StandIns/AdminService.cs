@@ -17,14 +17,16 @@ namespace StandIns
     public class AdminService
     {
         private readonly HttpListener listener = new HttpListener();
-        private readonly DataTable corps = new DataTable();
+        private readonly DataTable corps;
 
         /// <summary>How many Corp requests were answered.</summary>
         public int CorpRequests;
 
         public AdminService(int port, string corpsFile)
         {
-            corps.ReadXml(corpsFile);
+            var file = new DataSet();
+            file.ReadXml(corpsFile);
+            corps = file.Tables[0];
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         }
 

@@ -21,8 +21,8 @@ namespace StandIns
         private readonly TextWriter output;
         private readonly Dictionary<string, ClientInfo> kiosks = new Dictionary<string, ClientInfo>();
 
-        /// <summary>Every command received, as "CMD id", in order.</summary>
-        public readonly List<string> Received = new List<string>();
+        /// <summary>Every command received, in order.</summary>
+        public readonly List<Corporation> Received = new List<Corporation>();
 
         public UdpServer(int port, TextWriter output)
         {
@@ -56,7 +56,7 @@ namespace StandIns
             string id = cp.MyCorpCode + "-" + cp.MyStCode + "-" + cp.MyPosNo;
             lock (kiosks)
             {
-                Received.Add(cp.Cmd + " " + id);
+                Received.Add(cp);
                 kiosks[id] = new ClientInfo { endPoint = remote, natType = cp.NatType, lastUpdated = DateTime.Now };
             }
             output.WriteLine($"[Recv {cp.Cmd}] {id} {remote} NatType={cp.NatType} HDD={cp.HDDDrive} {cp.HDDTotalSpace}/{cp.HDDFreeSpace} Msg={cp.Msg}");
@@ -64,6 +64,14 @@ namespace StandIns
             {
                 Send(remote, new Corporation { Cmd = "WELCOME" });
             }
+        }
+
+        /// <summary>The endpoint a kiosk was last seen at, or null.</summary>
+        public IPEndPoint EndPointOf(string id)
+        {
+            ClientInfo kiosk;
+            lock (kiosks) kiosks.TryGetValue(id, out kiosk);
+            return kiosk == null ? null : kiosk.endPoint;
         }
 
         /// <summary>
