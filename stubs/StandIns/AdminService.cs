@@ -44,7 +44,7 @@ namespace StandIns
             }) { IsBackground = true }.Start();
         }
 
-        public void Stop() { listener.Close(); }
+        public void Stop() { listener.Stop(); }
 
         private void Answer(HttpListenerContext context)
         {

@@ -54,11 +54,8 @@ namespace StandIns
         private void OnReceive(Corporation cp, IPEndPoint remote)
         {
             string id = cp.MyCorpCode + "-" + cp.MyStCode + "-" + cp.MyPosNo;
-            lock (kiosks)
-            {
-                Received.Add(cp);
-                kiosks[id] = new ClientInfo { endPoint = remote, natType = cp.NatType, lastUpdated = DateTime.Now };
-            }
+            lock (Received) Received.Add(cp);
+            lock (kiosks) kiosks[id] = new ClientInfo { endPoint = remote, natType = cp.NatType, lastUpdated = DateTime.Now };
             output.WriteLine($"[Recv {cp.Cmd}] {id} {remote} NatType={cp.NatType} HDD={cp.HDDDrive} {cp.HDDTotalSpace}/{cp.HDDFreeSpace} Msg={cp.Msg}");
             if (cp.Cmd == "CONNECT")
             {
@@ -82,7 +79,7 @@ namespace StandIns
             ClientInfo kiosk;
             lock (kiosks) kiosks.TryGetValue(id, out kiosk);
             if (kiosk == null) return false;
-            Send(kiosk.endPoint, new Corporation { Cmd = cmd, NatType = kiosk.natType, Msg = cmd });
+            Send(kiosk.endPoint, new Corporation { Cmd = cmd, NatType = kiosk.natType, Msg = cmd + " to " + id });
             return true;
         }
 
