@@ -23,7 +23,7 @@ namespace ralmeTo.Common
 		  /// <returns></returns>
 		  public static Boolean IsNumber(String inputStr)
 		  {
-			  return System.Text.RegularExpressions.Regex.IsMatch(inputStr, @"[^0-9]");
+			  return System.Text.RegularExpressions.Regex.IsMatch(inputStr, @"^[0-9]+$");
 		  }
         #endregion Number 체크
 
@@ -353,7 +353,7 @@ namespace ralmeTo.Common
 
 			  try
 			  {
-				  dt = DateTime.ParseExact(inputStr, Info.ToString(), culture, System.Globalization.DateTimeStyles.NoCurrentDateDefault);
+				  dt = DateTime.ParseExact(inputStr, "yyyy/MM/dd", culture, System.Globalization.DateTimeStyles.NoCurrentDateDefault);
 			  }
 			  catch
 			  {
