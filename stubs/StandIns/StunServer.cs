@@ -11,15 +11,17 @@ namespace StandIns
 {
     public class StunServer
     {
-        private readonly UdpClient[] sockets;
+        private readonly int[] ports;
+        private UdpClient[] sockets;
 
         public StunServer(params int[] ports)
         {
-            sockets = Array.ConvertAll(ports, port => new UdpClient(new IPEndPoint(IPAddress.Loopback, port)));
+            this.ports = ports;
         }
 
         public void Start()
         {
+            sockets = Array.ConvertAll(ports, port => new UdpClient(new IPEndPoint(IPAddress.Loopback, port)));
             foreach (UdpClient udp in sockets)
             {
                 UdpClient socket = udp;
