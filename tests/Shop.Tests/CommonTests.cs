@@ -20,6 +20,8 @@ namespace Shop.Tests
     /// </summary>
     public class CommonTests
     {
+        public CommonTests() { Servers.Start(); }
+
         [Fact]
         public void LogWritesDailyFilesUnlessOff()
         {

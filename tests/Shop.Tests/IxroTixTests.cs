@@ -11,6 +11,8 @@ namespace Shop.Tests
     /// </summary>
     public class IxroTixTests
     {
+        public IxroTixTests() { Servers.Start(); }
+
         [Fact]
         public void CorporationXmlRoundTripAndMalformedXml()
         {
@@ -52,7 +54,6 @@ namespace Shop.Tests
         [Fact]
         public void NatTypeIsConeWithTheStunServerAndBlockedWithout()
         {
-            Servers.Start();
             Assert.Equal(EnumNATType.FullCone, NatTypeCheck.NatTypeDetect());
             Servers.Stun.Stop();
             try

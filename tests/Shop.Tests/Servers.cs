@@ -27,6 +27,9 @@ namespace Shop.Tests
             if (!File.Exists(Path.Combine(Stubs, "bin/shutdown"))) throw new InvalidOperationException("stubs/bin/shutdown is missing");
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Stubs, "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
             Environment.SetEnvironmentVariable("SHUTDOWN_RECORD", ShutdownRecord);
+            // Each run starts with empty logs, since the tests read them.
+            foreach (string log in new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log"), Path.GetFullPath("Log") })
+                if (Directory.Exists(log)) Directory.Delete(log, true);
             sql.Start();
             Udp.Start();
             Stun.Start();
