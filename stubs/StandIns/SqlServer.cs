@@ -3,9 +3,9 @@
 // encryption), LOGIN7 (any login is accepted as given), SQL batches, RPC calls (stored procedures
 // and sp_executesql) and the transaction-manager requests. The SQL work is handed to SQLite: text
 // runs as written, and each stored procedure is a SQLite body kept in the Procedures table of
-// schema.sql, using the same @names as its parameters. A body may end with "RETURN <expr>", whose
-// value becomes the procedure's return status (0 otherwise). SQLite errors go back as SQL Server
-// errors (number 50000), an unknown procedure as error 2812.
+// schema.sql, using the same @names as its parameters (one the caller leaves out is NULL). A body
+// may end with "RETURN <expr>", whose value becomes the procedure's return status (0 otherwise).
+// SQLite errors go back as SQL Server errors (number 50000), an unknown procedure as error 2812.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -186,6 +186,10 @@ namespace StandIns
                 output.Done(0xFE, 0x02, 0, 0);
                 return;
             }
+            // A parameter the caller leaves out is NULL, as for procedure parameters declared "= NULL".
+            foreach (string missing in Regex.Matches(body, @"@\w+").Cast<Match>().Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase)
+                         .Where(n => !parameters.Any(p => string.Equals(p.Name, n, StringComparison.OrdinalIgnoreCase))).ToList())
+                parameters.Add(new Param { Name = missing, Value = DBNull.Value });
             Run(conn, body, parameters, output, 0xFE, true);
         }
 
