@@ -28,9 +28,20 @@ namespace ralmeTo.Common
             }
             lock (logLock)
             {
-                Directory.CreateDirectory(path);
-                File.AppendAllText(Path.Combine(path, DateTime.Now.ToString("yyyyMMdd") + ".log"),
-                    "[" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "] " + message + Environment.NewLine);
+                try
+                {
+                    Directory.CreateDirectory(path);
+                    using (StreamWriter sw = new StreamWriter(new FileStream(Path.Combine(path, DateTime.Now.ToString("yyyyMMdd") + ".log"),
+                        FileMode.Append, FileAccess.Write, FileShare.ReadWrite)))
+                    {
+                        sw.WriteLine("[" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "] " + message);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // 로그 실패시 콘솔 알림
+                    Console.WriteLine("[로그 기록 실패] " + ex.Message);
+                }
             }
         }
     }

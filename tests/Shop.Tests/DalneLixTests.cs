@@ -50,6 +50,7 @@ namespace Shop.Tests
             Assert.True(Got("PING", "31", 3));
             agent.Stop();
             Assert.True(Got("DISCONNECT", "31"));
+            Assert.True(Logged("서버가 정상적으로 중지되었습니다."));
         }
 
         [Fact]

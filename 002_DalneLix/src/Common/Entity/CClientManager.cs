@@ -501,6 +501,8 @@ namespace DalneLix.Common.Entity
             Corporation cp = new Corporation();
             cp.Cmd = "DISCONNECT";
             SendCommand(cp, svrEP);
+            isDoing = false;
+            client.Close();
         }
 
 
