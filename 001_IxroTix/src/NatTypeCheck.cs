@@ -140,16 +140,18 @@ namespace IxroTix
             // 반드시 20바이트 이상
             if (response.Length < 20) return null;
 
-            // 헤더 이후에서 0x00 0x01 바이트 위치를 찾아 포트/IP 추출
-            for (int i = 20; i < response.Length - 4; i++)  // 간이파싱
+            // 헤더 이후의 속성(Type 2, Length 2, 4바이트 단위로 채운 Value)을 차례로 보며 포트/IP 추출
+            for (int i = 20; i + 12 <= response.Length; i += 4 + ((((response[i + 2] << 8) | response[i + 3]) + 3) & ~3))
             {
-                // Scans for the first 0x00 0x01 pair after the header and reads port at offset 6–7
-                // and IPv4 at 8–11, with no XOR decoding.
-                if (response[i] == 0x00 && response[i + 1] == 0x01)
+                // MAPPED-ADDRESS (0x0001) is read as it is; XOR-MAPPED-ADDRESS (0x0020), which
+                // modern servers send, is XORed with the magic cookie 0x2112A442.
+                int type = (response[i] << 8) | response[i + 1];
+                if (type == 0x0001 || type == 0x0020)
                 {
-                    int xport = (response[i + 6] << 8) | response[i + 7];          // PORT
+                    byte[] mask = (type == 0x0020) ? new byte[] { 0x21, 0x12, 0xA4, 0x42 } : new byte[4];
+                    int xport = ((response[i + 6] ^ mask[0]) << 8) | (response[i + 7] ^ mask[1]);          // PORT
                     string ipStr = string.Format("{0}.{1}.{2}.{3}",
-                        response[i + 8], response[i + 9], response[i + 10], response[i + 11]);                        // 포트=(Byte6,7), IP=(Byte8,9,10,11)
+                        response[i + 8] ^ mask[0], response[i + 9] ^ mask[1], response[i + 10] ^ mask[2], response[i + 11] ^ mask[3]);                        // 포트=(Byte6,7), IP=(Byte8,9,10,11)
                     return $"{ipStr}:{xport}";
                 }
             }

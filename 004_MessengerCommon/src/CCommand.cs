@@ -69,12 +69,13 @@ namespace MessengerCommon
                 this.strPosNo = c.PosNo;
                 this.strKey = c.key;
                 this.strIsLogin = c.IsLogin;
+                this.strIP = c.ip;
                 this.strMsg = c.strMsg;
             }catch(Exception e1)
             {
                 this.strProc = CCommand.ERROR;
-                // Stored directly, without base64 encoding, unlike values assigned through msg.
-                this.strMsg = e1.ToString()+json;
+                // Goes through the msg setter, so the text is stored base64-encoded.
+                this.msg = e1.ToString()+json;
             }
 
         }

@@ -75,6 +75,7 @@ namespace MessengerCommon
             { rk = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(dir); }
 
             rk.SetValue(key, val);
+            rk.Close();
         }
         public static String getRegistryKey(String dir, String key)
         {
@@ -84,6 +85,7 @@ namespace MessengerCommon
             {
                 // A missing value gives the "" default, so callers never get null.
                 _rtn = rk.GetValue(key, "").ToString();
+                rk.Close();
             }
             return _rtn;
         }

@@ -66,9 +66,9 @@ namespace ralmeTo.Common
         }
 
         /// <summary>
-        /// 역직렬화 시 로그인 설정과 쿠키에 필요한 형식만 허용합니다.
+        /// 역직렬화 시 로그인 설정과 쿠키에 필요한 형식만 허용합니다. (CompressConfig 의 SocketMessage 도 같은 형식으로 검사)
         /// </summary>
-        private sealed class MarketConfigBinder : SerializationBinder
+        internal sealed class MarketConfigBinder : SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {

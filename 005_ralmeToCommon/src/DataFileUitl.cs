@@ -68,7 +68,7 @@ namespace ralmeTo.Common
                         colName = dSet.Tables[0].Rows[row][i].ToString();
                         if (colName != "")
                         {
-                            if (dbSchema.Columns.Contains(colName))
+                            if (dSet.Tables[0].Columns.Contains(colName))
                             {
                                 colName = colName+i;//중복컬럼명 대처
                             }
@@ -86,6 +86,7 @@ namespace ralmeTo.Common
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

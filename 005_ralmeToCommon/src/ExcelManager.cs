@@ -233,7 +233,7 @@ namespace ralmeTo.Common
 
         public void SetRangeValue(CellAddress startAddress, System.Data.DataTable sourceTable, IList<string> columnNames)
         {
-            var valueArray = new object[sourceTable.Rows.Count, sourceTable.Columns.Count];
+            var valueArray = new object[sourceTable.Rows.Count, columnNames.Count];
 
             for (var i = 0; i < sourceTable.Rows.Count; i++)
             {
@@ -243,7 +243,7 @@ namespace ralmeTo.Common
                 }
             }
 
-            var endAddress = new CellAddress(sourceTable.Columns.Count + startAddress.ColumnIndex - 1, sourceTable.Rows.Count + startAddress.RowIndex - 1);
+            var endAddress = new CellAddress(columnNames.Count + startAddress.ColumnIndex - 1, sourceTable.Rows.Count + startAddress.RowIndex - 1);
             var targetRange = (this._xlsApp.ActiveSheet as Excel._Worksheet).get_Range(startAddress.Address, endAddress.Address);
 
             targetRange.Value2 = valueArray;

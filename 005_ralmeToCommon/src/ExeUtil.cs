@@ -23,6 +23,7 @@ namespace ralmeTo.Common
             mProcess.StartInfo = mInfo;//객체에 실행정보를 할당한다. 
 
             mProcess.Start();//프로세스를 실행한다. 
+            mProcess.Dispose();//실행한 프로세스는 그대로 두고 핸들만 해제한다.
 
         }
 

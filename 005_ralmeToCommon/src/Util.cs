@@ -91,11 +91,11 @@ namespace ralmeTo.Common
 		    if (IsNull(ssn) || ssn.Length != 13) throw new Exception("Invalid user SSN");
 
 		    int currYear = System.DateTime.Now.Year;
-		    // From 2000 on, the year becomes a count since 1900. For example, 2024 becomes 124,
-		    // and a birth year of "90" then gives 124 - 90 = 34.
-		    if (currYear >= 2000) currYear -= 1900;
+		    // The seventh digit gives the century of the two-digit birth year: 3 and 4 are born
+		    // from 2000 on, the rest in the 1900s. For example, "90" with 1 is 1990, "05" with 3 is 2005.
+		    int birthYear = System.Convert.ToInt32(ssn.Substring(0, 2)) + ((ssn.Substring(6, 1) == "3" || ssn.Substring(6, 1) == "4") ? 2000 : 1900);
 
-		    return System.Convert.ToString(Math.Abs(currYear - System.Convert.ToInt32(ssn.Substring(0, 2))));
+		    return System.Convert.ToString(Math.Abs(currYear - birthYear));
 	    }
 	    #endregion 주민번호로 나이 
 
@@ -280,10 +280,10 @@ namespace ralmeTo.Common
 			    {
 				    // The digit at the bottom of a group is zero, but higher digits of that group
 				    // were written. The group unit is added here so it is not lost. For example,
-				    // 10000000 gives "천" and then "만" at this step, making "천만".
-				    if (lngTcnt % 4 == 0 & bFlag)
+				    // 10001000 gives "천" and then "만" at this step, making "천만천".
+				    if ((lngTcnt - 1) % 4 == 0 & bFlag)
 				    {
-					    strHangle += strHum[lngTcnt / 4];
+					    strHangle += strHum[(lngTcnt - 1) / 4];
 					    bFlag = false;
 				    }
 			    }
@@ -514,7 +514,7 @@ namespace ralmeTo.Common
 
 			int maxLength = GetByteLength(value);
 
-			if (maxLength >= length)
+			if (maxLength > length)
 			{
 				double len = 0;
 				int el;
@@ -762,6 +762,7 @@ namespace ralmeTo.Common
 		    System.Drawing.Graphics graphic = System.Drawing.Graphics.FromImage(bitmap);
 		    graphic.DrawImage(image, new System.Drawing.Rectangle(0, 0, width, height), new System.Drawing.Rectangle(0, 0, OriginalWidth, OriginalHeigth), GraphicsUnit.Pixel);
 		    graphic.Dispose();
+		    image.Dispose();
 
 		    return bitmap;
 	    }
@@ -776,6 +777,7 @@ namespace ralmeTo.Common
 		    System.Drawing.Graphics graphic = System.Drawing.Graphics.FromImage(bitmap);
 		    graphic.DrawImage(image, new System.Drawing.Rectangle(0, 0, width, height), new System.Drawing.Rectangle(0, 0, OriginalWidth, OriginalHeigth), GraphicsUnit.Pixel);
 		    graphic.Dispose();
+		    image.Dispose();
 
 		    bitmap.Save(fileFullPath, imageFormat);
 		    bitmap.Dispose();

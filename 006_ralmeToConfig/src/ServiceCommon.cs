@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.IO.Compression;
+using System.Runtime.Serialization;
 using System.Data;
 using System.Windows.Forms;
 using System.Net.Sockets;
@@ -123,6 +125,7 @@ namespace ralmeTo.Config
             ms2.Seek(0, SeekOrigin.Begin);
             ds.RemotingFormat = System.Data.SerializationFormat.Binary;
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new MessageBinder();
             return (DataSet)bf.Deserialize(ms2);
 
         } // DecompressDataSet
@@ -146,6 +149,7 @@ namespace ralmeTo.Config
             ms2.Seek(0, SeekOrigin.Begin);
             dt.RemotingFormat = System.Data.SerializationFormat.Binary;
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new MessageBinder();
             return (DataTable)bf.Deserialize(ms2);
 
         } // DecompressDataTable
@@ -192,6 +196,7 @@ namespace ralmeTo.Config
             ms2.Seek(0, SeekOrigin.Begin);
 
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new MessageBinder();
             return (FolderFileInfo)bf.Deserialize(ms2);
 
         } // DecompressFolderFileInfo
@@ -241,6 +246,7 @@ namespace ralmeTo.Config
             ms2.Seek(0, SeekOrigin.Begin);
 
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new MessageBinder();
             return (UserBuyInfo)bf.Deserialize(ms2);
 
         } // DecompressUserBuyInfo
@@ -286,6 +292,7 @@ namespace ralmeTo.Config
             ms2.Seek(0, SeekOrigin.Begin);
 
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new MessageBinder();
             return (FileSendInfo)bf.Deserialize(ms2);
 
         } // DecompressFileSendInfo
@@ -318,5 +325,68 @@ namespace ralmeTo.Config
 
             return streamData;
         } // ReadFullStream
+
+        /// <summary>
+        /// 역직렬화 시 이 어셈블리의 메시지와 DataSet/DataTable(검사하는 CheckedDataSet/CheckedDataTable 로), 그 값에 필요한 형식만 허용합니다.
+        /// </summary>
+        private sealed class MessageBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == typeof(DataSet))
+                    return typeof(CheckedDataSet);
+                if (type == typeof(DataTable))
+                    return typeof(CheckedDataTable);
+                if (type != null &&
+                    (type.Assembly == typeof(ServiceCommon).Assembly
+                     || type.IsPrimitive
+                     || type == typeof(string)
+                     || type == typeof(decimal)
+                     || type == typeof(DateTime)
+                     || type == typeof(TimeSpan)
+                     || type == typeof(Guid)
+                     || type == typeof(Version)
+                     || type.FullName == "System.UnitySerializationHolder"
+                     || type.Namespace == "System.Collections"
+                     || type == typeof(PropertyCollection)
+                     || (type.Namespace == "System.Data" && type.IsEnum)))
+                {
+                    return type;
+                }
+                throw new SerializationException("Unexpected type in message data: " + typeName);
+            }
+        }
+
+        /// <summary>
+        /// DataSet/DataTable 은 Binary 형식만 받는다 (Xml 형식은 스키마에 적힌 아무 형식이나 만든다).
+        /// DataSet 은 테이블마다 따로 BinaryFormatter 로 풀기 때문에, 그 바이트도 DataSet 과 같은 Context 와 같은 검사로 먼저 풀어 본다.
+        /// </summary>
+        private static SerializationInfo CheckData(SerializationInfo info, StreamingContext context, string prefix)
+        {
+            if ((SerializationFormat)info.GetValue(prefix + ".RemotingFormat", typeof(SerializationFormat)) != SerializationFormat.Binary)
+                throw new SerializationException("Unexpected remoting format in message data: " + prefix);
+            for (int i = 0; prefix == "DataSet" && i < info.GetInt32("DataSet.Tables.Count"); i++)
+            {
+                BinaryFormatter bf = new BinaryFormatter(null, new StreamingContext(context.State, false));
+                bf.Binder = new MessageBinder();
+                bf.Deserialize(new MemoryStream((byte[])info.GetValue("DataSet.Tables_" + i, typeof(byte[]))));
+            }
+            return info;
+        }
+
+        [Serializable]
+        private sealed class CheckedDataSet : DataSet
+        {
+            private CheckedDataSet() { }
+            private CheckedDataSet(SerializationInfo info, StreamingContext context) : base(CheckData(info, context, "DataSet"), context) { }
+        }
+
+        [Serializable]
+        private sealed class CheckedDataTable : DataTable
+        {
+            private CheckedDataTable() { }
+            private CheckedDataTable(SerializationInfo info, StreamingContext context) : base(CheckData(info, context, "DataTable"), context) { }
+        }
     }
 }

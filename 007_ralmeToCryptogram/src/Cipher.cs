@@ -54,14 +54,19 @@ namespace ralmeTo.Cryptogram
         internal static string OUTPUT_FILE = String.Empty;
 
         /// <summary>
+        /// Password, 암호 방식과 Key, Vector 는 한 호출 동안만 쓰이도록 이 객체로 잠근다 (Decipher 도 같이 쓴다)
+        /// </summary>
+        internal static readonly object SYNC_ROOT = new object();
+
+        /// <summary>
         /// 암호화 Password값이 없을 때 기본 Password
         /// </summary>
-        private const string DEFALULT_PASSWORD = "PLACEHOLDER_PASSWORD";
+        internal const string DEFALULT_PASSWORD = "PLACEHOLDER_PASSWORD";
 
         /// <summary>
         /// 모든 방식의 암호화 타입을 TripleDES 대칭키 알고리즘으로
         /// </summary>
-        private const CipherTypes DEFAULT_CIPHERTYPE = CipherTypes.cipherTripleDES;
+        internal const CipherTypes DEFAULT_CIPHERTYPE = CipherTypes.cipherTripleDES;
 
         /// <summary>
         ///  Encrypt "ks_c_5601-1987"
@@ -92,7 +97,10 @@ namespace ralmeTo.Cryptogram
         /// <returns></returns>
         public static string Encrypt(string value)
         {
-            return Convert.ToBase64String(Encrypt(new UTF8Encoding().GetBytes(value)));
+            lock (SYNC_ROOT)
+            {
+                return Convert.ToBase64String(Encrypt(new UTF8Encoding().GetBytes(value)));
+            }
         }
 
         /// <summary>
@@ -103,8 +111,12 @@ namespace ralmeTo.Cryptogram
         /// <returns></returns>
         public static string Encrypt(string value, string password)
         {
-            INITIALLY_PASSWORD = password;
-            return Encrypt(value);
+            lock (SYNC_ROOT)
+            {
+                INITIALLY_PASSWORD = password;
+                try { return Encrypt(value); }
+                finally { INITIALLY_PASSWORD = DEFALULT_PASSWORD; }
+            }
         }
 
         /// <summary>
@@ -115,8 +127,12 @@ namespace ralmeTo.Cryptogram
         /// <returns></returns>
         public static string Encrypt(string value, CipherTypes cipherType)
         {
-            INITIALLY_CIPHERTYPE = cipherType;
-            return Encrypt(value);
+            lock (SYNC_ROOT)
+            {
+                INITIALLY_CIPHERTYPE = cipherType;
+                try { return Encrypt(value); }
+                finally { INITIALLY_CIPHERTYPE = DEFAULT_CIPHERTYPE; }
+            }
         }
 
         /// <summary>
@@ -128,8 +144,12 @@ namespace ralmeTo.Cryptogram
         /// <returns></returns>
         public static string Encrypt(string value, string password, CipherTypes cipherType)
         {
-            INITIALLY_CIPHERTYPE = cipherType;
-            return Encrypt(value, password);
+            lock (SYNC_ROOT)
+            {
+                INITIALLY_CIPHERTYPE = cipherType;
+                try { return Encrypt(value, password); }
+                finally { INITIALLY_CIPHERTYPE = DEFAULT_CIPHERTYPE; }
+            }
         }
 
         /// <summary>

@@ -18,7 +18,10 @@ namespace ralmeTo.Cryptogram
 
             byte[] buffer = Convert.FromBase64String(value);
 
-            return encoding.GetString(Decrypt(buffer));
+            lock (Cipher.SYNC_ROOT)
+            {
+                return encoding.GetString(Decrypt(buffer));
+            }
         }
 
         /// <summary>
@@ -29,8 +32,12 @@ namespace ralmeTo.Cryptogram
         /// <returns></returns>
         public static string Decrypt(string value, string password)
         {
-            Cipher.INITIALLY_PASSWORD = password;
-            return Decrypt(value);
+            lock (Cipher.SYNC_ROOT)
+            {
+                Cipher.INITIALLY_PASSWORD = password;
+                try { return Decrypt(value); }
+                finally { Cipher.INITIALLY_PASSWORD = Cipher.DEFALULT_PASSWORD; }
+            }
         }
 
         /// <summary>
@@ -41,8 +48,12 @@ namespace ralmeTo.Cryptogram
         /// <returns></returns>
         public static string Decrypt(string value, CipherTypes cipherType)
         {
-            Cipher.INITIALLY_CIPHERTYPE = cipherType;
-            return Decrypt(value);
+            lock (Cipher.SYNC_ROOT)
+            {
+                Cipher.INITIALLY_CIPHERTYPE = cipherType;
+                try { return Decrypt(value); }
+                finally { Cipher.INITIALLY_CIPHERTYPE = Cipher.DEFAULT_CIPHERTYPE; }
+            }
         }
 
         /// <summary>
@@ -54,8 +65,12 @@ namespace ralmeTo.Cryptogram
         /// <returns></returns>
         public static string Decrypt(string value, string password, CipherTypes cipherType)
         {
-            Cipher.INITIALLY_CIPHERTYPE = cipherType;
-            return Decrypt(value, password);
+            lock (Cipher.SYNC_ROOT)
+            {
+                Cipher.INITIALLY_CIPHERTYPE = cipherType;
+                try { return Decrypt(value, password); }
+                finally { Cipher.INITIALLY_CIPHERTYPE = Cipher.DEFAULT_CIPHERTYPE; }
+            }
         }
 
         /// <summary>

@@ -72,14 +72,19 @@ namespace ralmeTo.Cryptogram
             }
             finally
             {
-                if (cs != null)
-                    cs.Close();
+                try
+                {
+                    if (cs != null)
+                        cs.Close();
+                }
+                finally
+                {
+                    if (fIN != null)
+                        fIN.Close();
 
-                if (fIN != null)
-                    fIN.Close();
-
-                if (fOUT != null)
-                    fOUT.Close();
+                    if (fOUT != null)
+                        fOUT.Close();
+                }
             }
         }
 

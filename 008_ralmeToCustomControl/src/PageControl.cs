@@ -355,10 +355,9 @@ namespace ralmeTo.CustomControl
             // is from page 11 onward with 10 buttons.
             if (mNum > _PageButtonCount)
             {
-                // Jumps to the first page of the previous block: page 13 with 10 buttons gives 13
-                // - 10 - 3 + 1 = 1. On a block's last page eNum is 0, so page 20 gives 11, its own
-                // block start.
-                lb.CommandArgument = ((_currentPageIndex - _PageButtonCount) - eNum + 1).ToString();
+                // Jumps to the first page of the previous block, counted back from this block's last
+                // page: page 13 or page 20 with 10 buttons gives 20 - 20 + 1 = 1.
+                lb.CommandArgument = ((mNum - 2 * _PageButtonCount) + 1).ToString();
                 lb.Text = prevBlockImg_on == null ? prev10 : "<img src='" + prevBlockImg_on + "'  border='0' align='absmiddle'>";
                 this.Controls.Add(lb);
             }
@@ -453,16 +452,12 @@ namespace ralmeTo.CustomControl
         }
 
         /// <summary>
-        /// Sets the 0-based index directly. ViewState is updated only if it already holds an index,
-        /// so before that the value lives only in the field and is lost on the next request.
+        /// Sets the 0-based index directly, and stores it in ViewState so the next request keeps it.
         /// </summary>
         public void ChangeCurrentPageIndex(int i)
         {
             currentPageIndex = i;
-            if (this.ViewState["currentPageIndex"] != null)
-            {
-                this.ViewState["currentPageIndex"] = i;
-            }
+            this.ViewState["currentPageIndex"] = i;
         }
         #endregion
 

@@ -166,8 +166,10 @@ namespace ralmeTo.Data
                     }
                 }
                 // The connection is disposed whether or not a transaction existed, so each
-                // BeginTransaction/EndTransaction pair owns one connection.
+                // BeginTransaction/EndTransaction pair owns one connection; a new one takes its
+                // place for later Execute calls.
                 this.connection.Dispose();
+                this.connection = new SqlConnection(this.connectionString);
             }
             // Clearing the flag sends later Execute calls back to the non-transaction path.
             this.bTransaction = false;

@@ -51,6 +51,7 @@ namespace ralmeTo.Common.MsgWin32
             mStream.Seek(0, SeekOrigin.Begin);
 
             BinaryFormatter binarFormatter = new BinaryFormatter();
+            binarFormatter.Binder = new ComMarketConfig.MarketConfigBinder();
             getMsg = (SocketMessage)binarFormatter.Deserialize(mStream);
 
             return getMsg;

@@ -499,6 +499,16 @@ namespace ralmeTo.Config.ServerMessage
                     }
                 }
 
+                // A server version with more parts is newer when one of its extra parts is above
+                // zero ("1.0.0.1" against "1.0.0").
+                for (int i = localArr.Length; i < serverArr.Length; i++)
+                {
+                    if (Int16.Parse(serverArr[i]) > 0)
+                    {
+                        return true;
+                    }
+                }
+
                 // Equal versions reach this point, so false here means "no newer version", not
                 // "older".
                 return false;

@@ -23,8 +23,8 @@ namespace DalneLix.Common.Biz
             LocalDB_nm = (!string.IsNullOrEmpty(LocalDB_nm)) ? LocalDB_nm : "DB_Local_Sale";
 
             return string.Format("Persist Security Info=False;User ID={0};Password={1};Initial Catalog={2};Data Source={3}"
-                                  , "sa"
-                                  , "<DB_PASSWORD>"
+                                  , ConfigurationSettings.AppSettings["LocalID"]
+                                  , ConfigurationSettings.AppSettings["LocalPwd"]
                                   , LocalDB_nm
                                   , "127.0.0.1");
         }
@@ -55,6 +55,7 @@ namespace DalneLix.Common.Biz
                             Log.BizLog("ServerConnectCheck()", "실패");
                         }
                     }
+                    asmx.Close();
                 }
 
             }

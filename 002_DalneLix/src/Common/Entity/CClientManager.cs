@@ -76,11 +76,14 @@ namespace DalneLix.Common.Entity
 
                         case "P2P_PING":
                             {
-                                clientList[myID] = new ClientInfo
+                                lock (clientList)
                                 {
-                                    endPoint = remote,                                  //엔드포인트를 업데이트한다.
-                                    lastUpdated = DateTime.Now                          //시간을 업데이트한다.
-                                };
+                                    clientList[myID] = new ClientInfo
+                                    {
+                                        endPoint = remote,                                  //엔드포인트를 업데이트한다.
+                                        lastUpdated = DateTime.Now                          //시간을 업데이트한다.
+                                    };
+                                }
                                 break;
                             }
                         //Target이 있는 경우에 자신에게 정보 Return
@@ -111,11 +114,14 @@ namespace DalneLix.Common.Entity
 
 
                                 //PeerList에 목록을 추가한다. 
-                                clientList[myID] = new ClientInfo
+                                lock (clientList)
                                 {
-                                    endPoint = remote,                                  //엔드포인트를 업데이트한다.
-                                    lastUpdated = DateTime.Now                          //시간을 업데이트한다.
-                                };
+                                    clientList[myID] = new ClientInfo
+                                    {
+                                        endPoint = remote,                                  //엔드포인트를 업데이트한다.
+                                        lastUpdated = DateTime.Now                          //시간을 업데이트한다.
+                                    };
+                                }
 
                                 //연결되었다는 메시지 전송
                                 cp.Cmd = "P2P_WELCOME";
@@ -323,7 +329,7 @@ namespace DalneLix.Common.Entity
                     try
                     {
                         c.Cmd = PING_OR_CON;
-                        Thread.Sleep(svrPingInterval);
+                        if (token.WaitHandle.WaitOne(svrPingInterval)) break;
                         SendCommand(c, svrEP);
                     }
                     catch (Exception e)
@@ -375,7 +381,7 @@ namespace DalneLix.Common.Entity
 
                     try
                     {
-                        Thread.Sleep(svrPingInterval);
+                        if (token.WaitHandle.WaitOne(svrPingInterval)) break;
                         SendCommand(c, targetEP);
 
                     }
@@ -410,16 +416,19 @@ namespace DalneLix.Common.Entity
             while (isDoing && clientList.Count > 0)
             {
                 var now = DateTime.Now;
-                foreach (var key in clientList.Where(kvp => (now - kvp.Value.lastUpdated).TotalSeconds > 30).Select(kvp => kvp.Key).ToList())
+                lock (clientList)
                 {
-                    clientList.Remove(key);
-                    if (peerPingCts != null)
+                    foreach (var key in clientList.Where(kvp => (now - kvp.Value.lastUpdated).TotalSeconds > 30).Select(kvp => kvp.Key).ToList())
                     {
-                        peerPingCts.Cancel();
+                        clientList.Remove(key);
+                        if (peerPingCts != null)
+                        {
+                            peerPingCts.Cancel();
+                        }
+
+                        Log("[Timeout client] " + key + " ");
+
                     }
-
-                    Log("[Timeout client] " + key + " ");
-
                 }
                 Thread.Sleep(svrPingInterval);
             }
@@ -434,10 +443,10 @@ namespace DalneLix.Common.Entity
             string rootPath = Path.GetPathRoot(exePath); // 예: "D:\" 또는 "\\Server\Share"
 
             // 4. DriveInfo 객체 생성
-            DriveInfo drive = new DriveInfo(rootPath?.Substring(0, 1));
+            DriveInfo drive = (rootPath ?? "").StartsWith(@"\\") ? null : new DriveInfo(rootPath?.Substring(0, 1));
 
-            // 5. 드라이브 정보가 유효한 경우에만 처리
-            if (drive.IsReady)
+            // 5. 드라이브 정보가 유효한 경우에만 처리 (네트워크 공유 경로는 드라이브가 없으므로 "XXX")
+            if (drive != null && drive.IsReady)
             {
                 long totalBytes = drive.TotalSize;
                 long freeBytes = drive.TotalFreeSpace;
@@ -501,6 +510,14 @@ namespace DalneLix.Common.Entity
             Corporation cp = new Corporation();
             cp.Cmd = "DISCONNECT";
             SendCommand(cp, svrEP);
+            if (pingCts != null)
+            {
+                pingCts.Cancel();
+            }
+            if (peerPingCts != null)
+            {
+                peerPingCts.Cancel();
+            }
             isDoing = false;
             client.Close();
         }

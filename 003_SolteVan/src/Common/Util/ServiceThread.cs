@@ -47,7 +47,7 @@ namespace SolteVan.Common.Util
             try
             {
                 // The timer is turned off while a poll runs and back on in finally, so polls never
-                // overlap even when one takes longer than ten seconds.
+                // overlap even when one takes longer than ten seconds; after Stop it stays off.
                 ttimer.Enabled = false;//타이머 중지시킴
                 Common.DataBase.LocalDatabaseBiz localData = new Common.DataBase.LocalDatabaseBiz();
                 localData.DatabaseBind();
@@ -93,7 +93,10 @@ namespace SolteVan.Common.Util
             }
             finally
             {
-                ttimer.Enabled = true;
+                if (msgServer != null)
+                {
+                    ttimer.Enabled = true;
+                }
             }
         }
 
