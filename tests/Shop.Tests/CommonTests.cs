@@ -45,6 +45,8 @@ namespace Shop.Tests
             Assert.Throws<Exception>(() => Util.GetGenderBySSN("800101"));
             Assert.Equal("Female", Util.GetGenderBySSN("8001012000000"));
             Assert.Throws<Exception>(() => Util.GetAgeBySSN("80"));
+            Assert.Equal((DateTime.Now.Year - 1990).ToString(), Util.GetAgeBySSN("9001011000000"));
+            Assert.Equal((DateTime.Now.Year - 2005).ToString(), Util.GetAgeBySSN("0501013000000"));
             Assert.True(Util.IsEmail("dev@mail.co.kr"));
             Assert.False(Util.IsEmail("dev@"));
             Assert.True(Util.IsHangul("한글"));
@@ -65,6 +67,7 @@ namespace Shop.Tests
             Assert.Equal("천오백", Util.NumberToHangle(1500));
             Assert.Equal("일만이십", Util.NumberToHangle(10020));
             Assert.Equal("천만", Util.NumberToHangle(10000000));
+            Assert.Equal("천만천", Util.NumberToHangle(10001000));
             Assert.Equal("ab...", Util.GetString("abcdef", 2));
             Assert.Equal("가...", Util.GetString("가나다", 0, 3, "..."));
             Assert.Equal("가나..", Util.GetString("가나다", 4.0, ".."));
@@ -161,6 +164,9 @@ namespace Shop.Tests
             SocketMessage back = config.DecompressMessageInfo(config.CompressMessageInfo(message));
             Assert.Equal(Command.Login, back.SendMode);
             Assert.Equal("<rows/>", back.dataTable);
+
+            message.ObjMsg = new System.Collections.Generic.List<int> { 1 };
+            Assert.Throws<SerializationException>(() => config.DecompressMessageInfo(config.CompressMessageInfo(message)));
         }
 
         [Fact]

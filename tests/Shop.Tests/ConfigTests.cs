@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -35,6 +39,29 @@ namespace Shop.Tests
             Assert.Equal("a.txt", com.DecompressFolderFileInfo(com.CompressFolderFileInfo(new FolderFileInfo { FileName = "a.txt", FileSize = 3 })).FileName);
             Assert.Equal("user", com.DecompressUserBuyInfo(com.CompressUserBuyInfo(new UserBuyInfo { UserID = "user" })).UserID);
             Assert.Equal(9, com.DecompressFileSendInfo(com.CompressFileSendInfo(new FileSendInfo { FileIdx = 9 })).FileIdx);
+        }
+
+        [Fact]
+        public void DecompressRefusesTypesThatNoMessageHolds()
+        {
+            var foreign = new MemoryStream();
+            new BinaryFormatter().Serialize(foreign, new List<int> { 1 });
+            Assert.Throws<SerializationException>(() => com.DecompressFileSendInfo(com.Compression(foreign.ToArray())));
+
+            // A DataSet packs each table with a BinaryFormatter of its own; that table is checked too.
+            var table = new DataTable("Pos");
+            table.Columns.Add("Value", typeof(object));
+            table.Rows.Add(new List<int> { 1 });
+            var ds = new DataSet();
+            ds.Tables.Add(table);
+            Assert.Throws<SerializationException>(() => com.DecompressDataSet(com.CompressDataSet(ds)));
+
+            // The Xml remoting form, which builds any type its schema names, is not taken.
+            table.Rows[0][0] = 1;
+            ds.RemotingFormat = SerializationFormat.Xml;
+            var xml = new MemoryStream();
+            new BinaryFormatter().Serialize(xml, ds);
+            Assert.IsType<SerializationException>(Assert.ThrowsAny<Exception>(() => com.DecompressDataSet(com.Compression(xml.ToArray()))).GetBaseException());
         }
 
         [Fact]

@@ -51,6 +51,8 @@ namespace Shop.Tests
             agent.Stop();
             Assert.True(Got("DISCONNECT", "31"));
             Assert.True(Logged("서버가 정상적으로 중지되었습니다."));
+            // Stop cancels the ping loop, so it ends without sending on the closed socket.
+            Assert.False(Logged("New Ping Task 실행 중 예외", 1500));
         }
 
         [Fact]

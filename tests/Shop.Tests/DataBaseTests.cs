@@ -58,9 +58,7 @@ namespace Shop.Tests
                     db.BeginTransaction();
                     db.ExecuteNonQuery("INSERT INTO cl_sale (SaleNo) VALUES (@No)", CommandType.Text, new[] { DataBase.SetParameter("@No", end.ToString()) });
                     db.EndTransaction(end);
-                }
-                using (var db = new DataBase(Conn))
-                {
+                    // The same instance works on without a transaction after it.
                     object count = db.ExecuteScalar("SELECT COUNT(*) FROM cl_sale WHERE SaleNo = @No", CommandType.Text, new[] { DataBase.SetParameter("@No", end.ToString()) });
                     Assert.Equal(end == Transaction.Comiit ? 1L : 0L, count);
                 }

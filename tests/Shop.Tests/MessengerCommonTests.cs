@@ -24,7 +24,11 @@ namespace Shop.Tests
             Assert.Equal("공지 사항", back.msg);
             Assert.Equal(json, back.ToString());
 
-            Assert.Equal(CCommand.ERROR, new CCommand("{not json").proc);
+            Assert.Equal("127.0.0.1", new CCommand("{\"proc\":\"login\",\"ip\":\"127.0.0.1\"}").ip);
+
+            var broken = new CCommand("{not json");
+            Assert.Equal(CCommand.ERROR, broken.proc);
+            Assert.EndsWith("{not json", broken.msg);
             var empty = new CCommand("");
             Assert.Equal(CCommand.ERROR, empty.proc);
             Assert.Equal("명령어의 해석이 불가능합니다.", empty.msg);

@@ -28,6 +28,8 @@ namespace Shop.Tests
         [Fact]
         public void PosUpdateStampsThePosAndSaleBackUpGivesSalesFromTheDate()
         {
+            // The login comes from the settings, not from the code.
+            Assert.Contains("User ID=sa;Password=standin;", biz.LocalDBConn());
             biz.DB_Server_Pos_Update("UPDATE", "C0002", "S01", "1");
             Assert.Equal(1, Text("SELECT * FROM son_Pos WHERE CorpCode = 'C0002'").Rows.Count);
 

@@ -27,6 +27,16 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void APasswordOrCipherGivenToOneCallIsNotKeptForTheNext()
+        {
+            string plain = Cipher.Encrypt("매장");
+            Cipher.Encrypt("매장", "pw", CipherTypes.cipherRijndael);
+            Assert.Equal(plain, Cipher.Encrypt("매장"));
+            Decipher.Decrypt(Cipher.Encrypt("매장", "pw"), "pw");
+            Assert.Equal("매장", Decipher.Decrypt(plain));
+        }
+
+        [Fact]
         public void FileRoundTripsForEachCipher()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));

@@ -74,6 +74,26 @@ namespace Shop.Tests
             Assert.Contains("<span class='tlink'>11</span>", html);
             Assert.Contains("<span class='slink'>20</span>", html);
             Assert.Equal("1", pager.Controls.OfType<LinkButton>().First().CommandArgument);
+
+            // From the last page of the second block, the previous-block link still leads to page 1.
+            ((IPostBackEventHandler)Link(pager, "20")).RaisePostBackEvent("");
+            Assert.Contains("<span class='tlink'>20</span>", Html(pager));
+            Assert.Equal("1", pager.Controls.OfType<LinkButton>().First().CommandArgument);
+        }
+
+        [Fact]
+        public void PageSetFromCodeOnTheFirstRequestIsKeptForThePostBack()
+        {
+            PageControl pager = Pager(95);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(Control).GetMethod("TrackViewState", flags).Invoke(pager, null);
+            pager.ChangeCurrentPageIndex(4);
+            Assert.Contains("<span class='tlink'>5</span>", Html(pager));
+            object state = typeof(Control).GetMethod("SaveViewState", flags).Invoke(pager, null);
+
+            PageControl postBack = Pager(95);
+            typeof(Control).GetMethod("LoadViewState", flags).Invoke(postBack, new[] { state });
+            Assert.Contains("<span class='tlink'>5</span>", Html(postBack));
         }
 
         [Fact]
