@@ -280,7 +280,7 @@ namespace ralmeTo.Common
 			    {
 				    // The digit at the bottom of a group is zero, but higher digits of that group
 				    // were written. The group unit is added here so it is not lost. For example,
-				    // 10001000 gives "천" and then "만" at this step, making "천만천".
+				    // 10001000 gives "천", then "만" at this step, then "천", making "천만천".
 				    if ((lngTcnt - 1) % 4 == 0 & bFlag)
 				    {
 					    strHangle += strHum[(lngTcnt - 1) / 4];
