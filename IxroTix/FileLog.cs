@@ -20,10 +20,10 @@ namespace IxroTix
                 // 로그 디렉터리 경로
                 string logDirectory = Path.Combine(programDirectory, "Log");
                 // One file per local calendar day, e.g. 20240131 becomes "20240131.log".
-                string fileName = System.DateTime.Now.ToString("yyyyMMdd");
-                string dateTime = fileName + ".log";
+                string date = System.DateTime.Now.ToString("yyyyMMdd");
+                string fileName = date + ".log";
 
-                string logFilePath = Path.Combine(logDirectory, dateTime);
+                string logFilePath = Path.Combine(logDirectory, fileName);
 
                 // 폴더가 없으면 생성
                 if (!Directory.Exists(logDirectory))

@@ -28,11 +28,11 @@ namespace ralmeTo.Config
         /// <summary>
         /// Compress a byte array and return a byte array 
         /// </summary>
-        public byte[] Compression(byte[] key) {
+        public byte[] Compression(byte[] data) {
 
             MemoryStream ms = new MemoryStream();
             DeflateStream comps = new DeflateStream(ms, CompressionMode.Compress);
-            comps.Write(key, 0, key.Length);
+            comps.Write(data, 0, data.Length);
             comps.Flush();
             comps.Dispose();
 
@@ -43,9 +43,9 @@ namespace ralmeTo.Config
         /// <summary>
         /// Deompress a byte array and return a byte array
         /// </summary>
-        public byte[] DeCompression(byte[] key) {
+        public byte[] DeCompression(byte[] data) {
 
-            MemoryStream ms = new MemoryStream(key);
+            MemoryStream ms = new MemoryStream(data);
             ms.Seek(0, SeekOrigin.Begin);
 
             DeflateStream decomps = new DeflateStream(ms, CompressionMode.Decompress, true);

@@ -41,7 +41,7 @@ namespace ralmeTo.Cryptogram
         /// <summary>
         /// 기본 등록되는 암호화 Password
         /// </summary>
-        internal static string INITIALLY_PASSWORD = DEFALULT_PASSWORD;
+        internal static string INITIALLY_PASSWORD = DEFAULT_PASSWORD;
 
         /// <summary>
         /// 암호화 할 파일 
@@ -61,7 +61,7 @@ namespace ralmeTo.Cryptogram
         /// <summary>
         /// 암호화 Password값이 없을 때 기본 Password
         /// </summary>
-        internal const string DEFALULT_PASSWORD = "PLACEHOLDER_PASSWORD";
+        internal const string DEFAULT_PASSWORD = "PLACEHOLDER_PASSWORD";
 
         /// <summary>
         /// 모든 방식의 암호화 타입을 TripleDES 대칭키 알고리즘으로
@@ -115,7 +115,7 @@ namespace ralmeTo.Cryptogram
             {
                 INITIALLY_PASSWORD = password;
                 try { return Encrypt(value); }
-                finally { INITIALLY_PASSWORD = DEFALULT_PASSWORD; }
+                finally { INITIALLY_PASSWORD = DEFAULT_PASSWORD; }
             }
         }
 

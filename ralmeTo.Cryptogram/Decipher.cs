@@ -36,7 +36,7 @@ namespace ralmeTo.Cryptogram
             {
                 Cipher.INITIALLY_PASSWORD = password;
                 try { return Decrypt(value); }
-                finally { Cipher.INITIALLY_PASSWORD = Cipher.DEFALULT_PASSWORD; }
+                finally { Cipher.INITIALLY_PASSWORD = Cipher.DEFAULT_PASSWORD; }
             }
         }
 

@@ -348,17 +348,17 @@ namespace ralmeTo.Data
         /// <returns></returns>
         public static SqlParameter SetParameter(string parameterName, int parameterValue, bool ZeroNullCheck)
         {
-            object flag = parameterValue;
+            object value = parameterValue;
 
             // With ZeroNullCheck, 0 becomes DBNull and 5 stays 5.
             if (ZeroNullCheck && parameterValue.Equals(0))
             {
-                flag = DBNull.Value;
+                value = DBNull.Value;
             }
 
             // The value is boxed to object, so this reaches the object overload and its
             // empty-string check, which leaves DBNull and numbers unchanged.
-            return SetParameter(parameterName, flag);
+            return SetParameter(parameterName, value);
         }
 
         /// <summary>
@@ -370,19 +370,19 @@ namespace ralmeTo.Data
         /// <returns></returns>
         public static SqlParameter SetParameter(string parameterName, object parameterValue, bool NullCheck)
         {
-            object flag = parameterValue;
+            object value = parameterValue;
 
             // A null value is passed through as null, not converted to DBNull.
-            if (flag != null)
+            if (value != null)
             {
                 // Only values whose ToString() is empty become DBNull. Whitespace such as " " is
                 // sent as is.
                 if (NullCheck && string.IsNullOrEmpty(parameterValue.ToString()))
                 {
-                    flag = DBNull.Value;
+                    value = DBNull.Value;
                 }
             }
-            return SetParameter(parameterName, flag, ParameterDirection.Input);
+            return SetParameter(parameterName, value, ParameterDirection.Input);
         }
         
         /// <summary>

@@ -273,7 +273,7 @@ namespace SolteVan.Modules
             command.proc = CCommand.RESTART;
             this.Sender(command.MakeCommand());
         }
-        public void onRemoeHelpStart(CCommand command)//원격지원
+        public void onRemoteHelpStart(CCommand command)//원격지원
         {
             command.msg = "";
             command.proc = CCommand.REMOTEHELP;

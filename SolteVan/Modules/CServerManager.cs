@@ -119,15 +119,15 @@ namespace SolteVan.Modules
         }
         #endregion
 
-        #region -- [procRestartCheck, procRemoeHelpStart, procPosUpdateStart] -------------------
+        #region -- [procRestartCheck, procRemoteHelpStart, procPosUpdateStart] -------------------
         public void procRestartCheck(string key)
         {
             this.SendTo(key, (client, command) => client.onReStart(command));
         }
 
-        public void procRemoeHelpStart(string key)
+        public void procRemoteHelpStart(string key)
         {
-            this.SendTo(key, (client, command) => client.onRemoeHelpStart(command));
+            this.SendTo(key, (client, command) => client.onRemoteHelpStart(command));
         }
 
         public void procPosUpdateStart(string key)

@@ -131,7 +131,7 @@ namespace DalneLix.Common.Entity
                                 cp.Cmd = "P2P_PING";
                                 Ping_Loop_For_P2P(cp, remote);
 
-                                Check_ClientList_Ipdate();
+                                Check_ClientList_Update();
 
                                 break;
                             }
@@ -254,8 +254,8 @@ namespace DalneLix.Common.Entity
                 cp.ConnectIP = "";
                 cp.ConnectPort = "";
 
-                string SendCommand = Corp_Create.MakeSendCommand(cp);        //구조체에 있는 정보로 문자열만들기
-                var data = Encoding.UTF8.GetBytes(SendCommand);
+                string xml = Corp_Create.MakeSendCommand(cp);        //구조체에 있는 정보로 문자열만들기
+                var data = Encoding.UTF8.GetBytes(xml);
 
                 lock (client)
                 {
@@ -400,7 +400,7 @@ namespace DalneLix.Common.Entity
 
         #endregion
         #region 클라이언트 리스트 체크 작업 
-        private void Check_ClientList_Ipdate()
+        private void Check_ClientList_Update()
         {
            
                 var t1 = Task.Run(() =>

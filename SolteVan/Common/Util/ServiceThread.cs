@@ -73,7 +73,7 @@ namespace SolteVan.Common.Util
                                     break;
 
                                 case "2":
-                                    msgServer.procRemoeHelpStart(SocketKey);
+                                    msgServer.procRemoteHelpStart(SocketKey);
                                     localData.Socket_Regist("FINISH", SocketKey, null, null, "2");
                                     break;
 
