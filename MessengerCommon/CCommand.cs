@@ -177,7 +177,7 @@ namespace MessengerCommon
 
             // Serializes the public properties, so msg and bytes are written through their
             // getters.
-            return JsonConvert.SerializeObject(_rtn).ToString();
+            return JsonConvert.SerializeObject(_rtn);
         }
     }
 }

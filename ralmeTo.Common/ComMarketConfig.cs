@@ -32,7 +32,7 @@ namespace ralmeTo.Common
 
         public MarketConfig DecompressMessageInfo(byte[] data)
         {
-            MarketConfig mConfig = new MarketConfig();
+            MarketConfig mConfig;
 
             //압축이 풀리게됨 
             MemoryStream DecompressMs = new MemoryStream(data);

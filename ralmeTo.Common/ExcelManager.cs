@@ -260,7 +260,7 @@ namespace ralmeTo.Common
                     Excel._Worksheet sheet = null;
                     sheet = (Excel._Worksheet)_xlsApp.ActiveWorkbook.Worksheets.Add(Missing.Value,
                                                                                     Missing.Value,
-                                                                                    (object)(1),
+                                                                                    1,
                                                                                     Excel.XlSheetType.xlWorksheet);
                     sheet.Name = dt.TableName;
                     sheet.Activate();

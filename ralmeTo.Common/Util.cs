@@ -38,7 +38,7 @@ namespace ralmeTo.Common
 		  {
 			  string ssN1 = inputStr1.ToString();
 			  string ssN2 = inputStr2.ToString();
-			  string strSSN = ssN1.ToString() + ssN2.ToString();
+			  string strSSN = ssN1 + ssN2;
 
 			  int MN1 = 0;
 			  int[] MA1 = new int[13];
@@ -159,7 +159,7 @@ namespace ralmeTo.Common
 		    for (int i = 0; i < AlphabetChkArray.Length; i++)
 		    {
 			    // char.IsLetter accepts letters from any script, not only Hangul and Latin.
-			    if (!char.IsLetter(System.Convert.ToChar(AlphabetChkArray[i])))
+			    if (!char.IsLetter(AlphabetChkArray[i]))
 				    return false;
 		    }
 

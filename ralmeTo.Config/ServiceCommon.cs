@@ -64,7 +64,7 @@ namespace ralmeTo.Config
         /// </summary>
         public byte[] CompressDataSet(DataSet ds) {
 
-            byte[] dsByte = new byte[8192];
+            byte[] dsByte;
 
             ds.RemotingFormat = System.Data.SerializationFormat.Binary;
             BinaryFormatter bf = new BinaryFormatter();
@@ -88,7 +88,7 @@ namespace ralmeTo.Config
         public byte[] CompressDataTable(DataTable dt)
         {
 
-            byte[] dsByte = new byte[8192];
+            byte[] dsByte;
 
             dt.RemotingFormat = System.Data.SerializationFormat.Binary;
             BinaryFormatter bf = new BinaryFormatter();
@@ -112,8 +112,6 @@ namespace ralmeTo.Config
         /// </summary>
         public DataSet DecompressDataSet(byte[] bytDs) {
 
-            DataSet ds = new DataSet();
-
             MemoryStream ms1 = new MemoryStream(bytDs);
             ms1.Seek(0, SeekOrigin.Begin);
             DeflateStream decomps = new DeflateStream(ms1, CompressionMode.Decompress, true);
@@ -123,7 +121,6 @@ namespace ralmeTo.Config
 
             MemoryStream ms2 = new MemoryStream(ddsByte);
             ms2.Seek(0, SeekOrigin.Begin);
-            ds.RemotingFormat = System.Data.SerializationFormat.Binary;
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new MessageBinder();
             return (DataSet)bf.Deserialize(ms2);
@@ -136,8 +133,6 @@ namespace ralmeTo.Config
         public DataTable DecompressDataTable(byte[] bytDs)
         {
 
-            DataTable dt = new DataTable();
-
             MemoryStream ms1 = new MemoryStream(bytDs);
             ms1.Seek(0, SeekOrigin.Begin);
             DeflateStream decomps = new DeflateStream(ms1, CompressionMode.Decompress, true);
@@ -147,7 +142,6 @@ namespace ralmeTo.Config
 
             MemoryStream ms2 = new MemoryStream(ddsByte);
             ms2.Seek(0, SeekOrigin.Begin);
-            dt.RemotingFormat = System.Data.SerializationFormat.Binary;
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new MessageBinder();
             return (DataTable)bf.Deserialize(ms2);
@@ -182,8 +176,6 @@ namespace ralmeTo.Config
         /// </summary>
         public FolderFileInfo DecompressFolderFileInfo(byte[] bytDs)
         {
-
-           FolderFileInfo ffInfo = new FolderFileInfo();
 
             MemoryStream ms1 = new MemoryStream(bytDs);
             ms1.Seek(0, SeekOrigin.Begin);
@@ -233,8 +225,6 @@ namespace ralmeTo.Config
         public UserBuyInfo DecompressUserBuyInfo(byte[] bytDs)
         {
 
-            UserBuyInfo ubInfo = new UserBuyInfo();
-
             MemoryStream ms1 = new MemoryStream(bytDs);
             ms1.Seek(0, SeekOrigin.Begin);
             DeflateStream decomps = new DeflateStream(ms1, CompressionMode.Decompress, true);
@@ -278,8 +268,6 @@ namespace ralmeTo.Config
         /// </summary>
         public FileSendInfo DecompressFileSendInfo(byte[] bytDs)
         {
-
-            FileSendInfo fsInfo = new FileSendInfo();
 
             MemoryStream ms1 = new MemoryStream(bytDs);
             ms1.Seek(0, SeekOrigin.Begin);

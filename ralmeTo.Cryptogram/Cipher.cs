@@ -82,7 +82,6 @@ namespace ralmeTo.Cryptogram
 
             for (int i = 0; i < converStr.Length; i++)
             {
-                int intVal = Convert.ToInt32(converStr[i]);
                 string strEncodeing = HttpUtility.UrlEncode(encoding.GetBytes(converStr[i].ToString()));
                 buff.Append(strEncodeing);
             }

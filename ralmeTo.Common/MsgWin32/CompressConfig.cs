@@ -36,7 +36,7 @@ namespace ralmeTo.Common.MsgWin32
 
         public SocketMessage DecompressMessageInfo(byte[] bytDs)
         {
-            SocketMessage getMsg = new SocketMessage();
+            SocketMessage getMsg;
 
             MemoryStream tempStream = new MemoryStream(bytDs);
             tempStream.Seek(0, SeekOrigin.Begin);

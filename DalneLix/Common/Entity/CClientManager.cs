@@ -59,9 +59,7 @@ namespace DalneLix.Common.Entity
 
                     string myID = cp.MyCorpCode + "-" + cp.MyStCode + "-" + cp.MyPosNo;
                     string tgtID = cp.TgtCorpCode + "-" + cp.TgtStCode + "-" + cp.TgtPosNo;
-                    string command = cp.Cmd;
-
-                    switch (command)
+                    switch (cp.Cmd)
                     {
                         //서버를 통한 메시지
                         case "WELCOME":
@@ -403,7 +401,7 @@ namespace DalneLix.Common.Entity
         private void Check_ClientList_Update()
         {
            
-                var t1 = Task.Run(() =>
+                Task.Run(() =>
                 {
                     CheckLastUpdate();
                 });
