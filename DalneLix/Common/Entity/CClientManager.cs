@@ -145,7 +145,7 @@ namespace DalneLix.Common.Entity
                                 break;
                             }
 
-                        //2.1 서버 Hard Space Request 응답
+                        //서버 Hard Space Request 응답
                         case "RESP_HARD_SPACE":
                             {
                                 Log("[Recv " + cp.Cmd + "] Msg = " + cp.Msg);
@@ -155,7 +155,7 @@ namespace DalneLix.Common.Entity
                                 break;
                             }
 
-                        //3.2 서버 명령어 Reboot 수행
+                        //서버 명령어 Reboot 수행
                         case "RESP_REBOOT":
                             {
                                 if (svrEP == null || !svrEP.Equals(remote))
@@ -436,14 +436,14 @@ namespace DalneLix.Common.Entity
         private void HarddiskSpace(ref Corporation cr)
         {
             
-            // 3. 실행 중인 경로 분리
+            // 실행 중인 경로 분리
             string exePath = Assembly.GetExecutingAssembly().Location;
             string rootPath = Path.GetPathRoot(exePath); // 예: "D:\" 또는 "\\Server\Share"
 
-            // 4. DriveInfo 객체 생성
+            // DriveInfo 객체 생성
             DriveInfo drive = (rootPath ?? "").StartsWith(@"\\") ? null : new DriveInfo(rootPath?.Substring(0, 1));
 
-            // 5. 드라이브 정보가 유효한 경우에만 처리 (네트워크 공유 경로는 드라이브가 없으므로 "XXX")
+            // 드라이브 정보가 유효한 경우에만 처리 (네트워크 공유 경로는 드라이브가 없으므로 "XXX")
             if (drive != null && drive.IsReady)
             {
                 long totalBytes = drive.TotalSize;
