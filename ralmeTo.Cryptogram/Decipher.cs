@@ -88,7 +88,7 @@ namespace ralmeTo.Cryptogram
             MemoryStream mStream = null;
             CryptoStream cStream = null;
 
-            byte[] encBuffer = null;
+            byte[] decBuffer = null;
             try
             {
                 // CryptoStream을 이용하여 데이터 복호화
@@ -103,7 +103,7 @@ namespace ralmeTo.Cryptogram
                 cStream.FlushFinalBlock();
 
                 // 평문 획득
-                encBuffer = mStream.ToArray();
+                decBuffer = mStream.ToArray();
             }
             catch (Exception ex)
             {
@@ -122,7 +122,7 @@ namespace ralmeTo.Cryptogram
                     mStream.Close();
             }
 
-            return encBuffer;
+            return decBuffer;
         }
 
         /// <summary>

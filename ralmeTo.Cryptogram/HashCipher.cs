@@ -64,12 +64,12 @@ namespace ralmeTo.Cryptogram
         private static string HashEncrypt(string value, HashTypes hashType)
         {
             // Hash 알고리즘 생성
-            using (HashAlgorithm shaM = GetHashAlgorithm(hashType))
+            using (HashAlgorithm algorithm = GetHashAlgorithm(hashType))
             {
                 // Create a byte array to hold the source text
                 byte[] byteArray = new UTF8Encoding().GetBytes(value);
 
-                return Convert.ToBase64String(shaM.ComputeHash(byteArray));
+                return Convert.ToBase64String(algorithm.ComputeHash(byteArray));
             }
         }
 
